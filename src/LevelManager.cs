@@ -1317,9 +1317,8 @@ public class LevelManager : MonoBehaviour
 				else if(lenght==1)
 				{
 					int piece = UnityEngine.Random.Range(0,35);
-					crearniveles.LecturaExcel=Instance.vip[piece];
-					// The second group is labelled 41 to 75 on screen but still reads vip indices
-					// 0 to 34.
+					crearniveles.LecturaExcel=Instance.vip2[piece];
+					// The second group is labelled 41 to 75 on screen and reads vip2 indices 0 to 34.
 					numerodenivel=(piece+1)+40;
 				}
 				nivelimagen.text=numerodenivel.ToString();
