@@ -142,9 +142,11 @@ public class Reglas : Juego
 				Assert.Equal (new HashSet<int> { 0 }, tipos);
 				lm.baselocal.cod = 2309;
 				lm.baselocal.desbols [18] = 1;
+				lm.estadosuperv = false;
 			}
 			lm.EmpezarSupervivencia ();
 			crear.destruir ();
+			Assert.Equal (i < 100 ? 2 : 4, lm._niveljuego.vida);
 			int tipo = System.Array.IndexOf (lm.imagenintro, lm.tip.sprite), etiqueta = int.Parse (lm.textonivel.text);
 			tipos.Add (tipo);
 			if (tipo == 1 && etiqueta > 40) {

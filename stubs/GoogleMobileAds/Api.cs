@@ -17,12 +17,7 @@ namespace GoogleMobileAds.Api
 
     public class AdSize
     {
-        public static readonly AdSize Banner = new AdSize(320, 50);
-
-        public AdSize(int width, int height) { Width = width; Height = height; }
-
-        public int Width { get; }
-        public int Height { get; }
+        public static readonly AdSize Banner = new AdSize();
     }
 
     public class AdFailedToLoadEventArgs : EventArgs

@@ -30,7 +30,7 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-        internal bool InScene => !(transform.parent == null ? prefab : !transform.parent.gameObject.InScene);
+        internal bool InScene => transform.parent == null ? !prefab : transform.parent.gameObject.InScene;
 
         public void SetActive(bool value)
         {
