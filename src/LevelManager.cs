@@ -453,7 +453,7 @@ public class LevelManager : MonoBehaviour
 
 
 		//$perder un nivel 
-		if(GameObject.FindGameObjectsWithTag("Bola").Length==0&&estadojuego==true&&transicion==false)
+		if(GameObject.FindGameObjectsWithTag("Bola").Length==0&&(estadojuego==true||estadocolor==true)&&transicion==false)
 		{
 			Instance._niveljuego.vida--;
 			// At vida 0 nothing resets here. The game-lost block further down handles it in the
@@ -588,12 +588,13 @@ public class LevelManager : MonoBehaviour
 		}
 
 		//$perder el juego 
-		if(_niveljuego.vida==0&&estadojuego==true)
+		if(_niveljuego.vida==0&&(estadojuego==true||estadocolor==true))
 		{
 			print("juego finalizado perdido");
 			CreateLevel createlevelperder =GetComponent<CreateLevel>();
 			losemenu.SetTrigger("derrota");
 			estadojuego=false;
+			estadocolor=false;
 			createlevelperder.destruir();
 			ocultarplayysli();
 			Paddle playeluni=player.GetComponent<Paddle>();
@@ -1173,8 +1174,8 @@ public class LevelManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Loads a random level from all 520 campaign levels. nivelsuper is set to the same rounded-up
-	/// cap as actualizarnivelssuper, before the clamp and bonuses.
+	/// Loads a random campaign level below nivelsuper, the same rounded-up cap as
+	/// actualizarnivelssuper before the clamp and bonuses, and at most the 520 levels there are.
 	/// </summary>
 	public void normalizar()
 	{
@@ -1184,7 +1185,7 @@ public class LevelManager : MonoBehaviour
 		_primero= (_primero+1)*10;//y este esun numero implementado por mi 
 		nivelsuper=_primero;//para que me lea siempre los niveles que ya he pasado separados por 10
 			
-		indisup=UnityEngine.Random.Range(0,520);
+		indisup=UnityEngine.Random.Range(0,Mathf.Clamp(nivelsuper,0,520));
 			
 
 		if(indisup<40&&indisup>=0)

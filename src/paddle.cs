@@ -232,6 +232,7 @@ public class Paddle : MonoBehaviour
 			if (poderquetomo.pode == 2) {
 
 				CancelInvoke ("eliminaraumento");
+				CancelInvoke ("eliminarpequeño");
 
 				GameObject[] bolillas = GameObject.FindGameObjectsWithTag ("Bola");
 
@@ -264,6 +265,7 @@ public class Paddle : MonoBehaviour
 			// × 0.7.
 			if (poderquetomo.pode == 3) {
 				CancelInvoke ("eliminarpequeño");
+				CancelInvoke ("eliminaraumento");
 
 				GameObject[] bolillas = GameObject.FindGameObjectsWithTag ("Bola");
 

@@ -178,6 +178,12 @@ public class Trabajos : Juego
 	public void ElRetoDeColorAvanzaHastaTerminar () {
 		Empezar (d => d.retpasad = 160);
 		Jugar ("click color");
+		for (int i = 0; i < 3; i++) {
+			Jugar ("touch Bola suelo", "wait 1.5");
+		}
+		Assert.True (lm.losemenu.gameObject.activeSelf);
+		Assert.Equal (0, Cuantos ("ladrillo"));
+		Jugar ("click menu", "click color");
 		Assert.StartsWith ("Color2_", GameObject.FindGameObjectWithTag ("ladrillo").name);
 		Limpiar ();
 		Assert.Equal (161, Leer ().retpasad);
