@@ -256,7 +256,7 @@ public static class Escena
 		lm.normaldineropuntaje = Texto ("normaldineropuntaje", gana);
 		lm.puntua1 = Objeto ("puntua1", gana);
 		lm.puntua2 = Objeto ("puntua2", gana);
-		lm.siguiente = Boton ("siguiente", gana, () => Jugar (gana, lm.Empezarnivelcampaña)).gameObject;
+		lm.siguiente = Boton ("siguiente", gana, () => Jugar (gana, lm.GetComponent<CreateLevel> ().color ? lm.Empezarcolor : lm.Empezarnivelcampaña)).gameObject;
 		Boton ("repetir", gana, () => Jugar (gana, lm.Repetirjugada));
 		Boton ("menu", gana, () => Salir (gana));
 		lm.camapañafinalizada = Panel ("camapañafinalizada", gana);

@@ -15,6 +15,8 @@ public class CreateLevel : MonoBehaviour {
 
 	public float alto = 0.6f;
 
+	public bool color;//el ultimo nivel se construyo para el reto de color
+
 	List<Piece> piezas = new List<Piece> ();
 
 	public void crearnivel(){
@@ -26,6 +28,8 @@ public class CreateLevel : MonoBehaviour {
 	}
 
 	void Construir(bool color){
+
+		this.color = color;
 
 		string[] filas = LecturaExcel.Split ('\n');
 		for (int fila = 0; fila < filas.Length; fila++) {

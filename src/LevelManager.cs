@@ -1455,8 +1455,8 @@ public class LevelManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Rebuilds the current LecturaExcel level with fresh lives and score. An interstitial shows
-	/// when the counter is a multiple of 3, including 0.
+	/// Rebuilds the current LecturaExcel level, in the mode that built it, with fresh lives and
+	/// score. An interstitial shows when the counter is a multiple of 3, including 0.
 	/// </summary>
 	public void Repetirjugada(){//nivel actual
 		CancelInvoke("prueba");
@@ -1466,8 +1466,16 @@ public class LevelManager : MonoBehaviour
 		Instance.Actualizar();
 
 		CreateLevel crearniveles=GetComponent<CreateLevel>();
-		crearniveles.crearnivel();
-		estadojuego=true;//reseteo variable	
+		if(crearniveles.color)
+		{
+			crearniveles.CrearColor();
+			estadocolor=true;
+		}
+		else
+		{
+			crearniveles.crearnivel();
+			estadojuego=true;//reseteo variable	
+		}
 		Paddle playerlogic=player.GetComponent<Paddle>();//elimino cosas
 		playerlogic.eliminaraumento();
 		playerlogic.eliminarayuda();

@@ -189,6 +189,9 @@ public class Trabajos : Juego
 		Assert.Equal (161, Leer ().retpasad);
 		Assert.True (lm.camapañafinalizada.activeSelf);
 		Assert.False (lm.siguiente.activeSelf);
+		Jugar ("click repetir");
+		Assert.StartsWith ("Color2_", GameObject.FindGameObjectWithTag ("ladrillo").name);
+		Assert.True (lm.estadocolor);
 	}
 
 	[Fact]
