@@ -36,9 +36,7 @@ public class Paddle : MonoBehaviour
 
 	public void SonidoGolpe(){
 
-		AudioSource audioss;
-
-		audioss = gameObject.GetComponent<AudioSource> ();
+		AudioSource audioss = gameObject.GetComponent<AudioSource> ();
 		audioss.clip = audios[0];
 		audioss.Stop ();
 		audioss.Play ();
@@ -48,9 +46,7 @@ public class Paddle : MonoBehaviour
 
 	public void SonidoMuerte(){
 
-		AudioSource audioss;
-
-		audioss = gameObject.GetComponent<AudioSource> ();
+		AudioSource audioss = gameObject.GetComponent<AudioSource> ();
 		audioss.clip = audios[1];
 		audioss.Stop ();
 		audioss.Play ();
@@ -69,7 +65,7 @@ public class Paddle : MonoBehaviour
 		auxmax = maxmov;
 		// Base scale copied once so resize pickups multiply the original, not an already resized
 		// size.
-		scala = new Vector3 (transform.localScale.x, transform.localScale.y, transform.localScale.z);
+		scala = transform.localScale;
 	}
 
 	void Update()
@@ -97,10 +93,7 @@ public class Paddle : MonoBehaviour
 	/// </summary>
 	public void crearpelota(){
 		
-		GameObject pelota = null;
-		pelota = LevelManager.Instance.esfera;
-
-		pelota = Instantiate (pelota);
+		GameObject pelota = Instantiate (LevelManager.Instance.esfera);
 		pelota.transform.SetParent (transform,true);
 		pelota.transform.localPosition = new Vector3 (0, 1.2f, 0);
 
@@ -207,13 +200,13 @@ public class Paddle : MonoBehaviour
 					foreach (GameObject bola in bolillas) {
 
 
-						Transform jiji = bola.transform.GetChild (0);
+						Transform cometa = bola.transform.GetChild (0);
 
-						jiji.gameObject.SetActive (true);
+						cometa.gameObject.SetActive (true);
 
-						Material tamae1 = bola.GetComponent<Renderer> ().material;
+						Material materialbola = bola.GetComponent<Renderer> ().material;
 
-						tamae1.SetColor ("_Color", Color.red);
+						materialbola.SetColor ("_Color", Color.red);
 
 
 					}
@@ -306,28 +299,25 @@ public class Paddle : MonoBehaviour
 					foreach (GameObject bola in bolillas) {
 					
 						
-						GameObject bol = null;
-
-						bol = LevelManager.Instance.esfera;
-						bol = Instantiate (bol);
+						GameObject bol = Instantiate (LevelManager.Instance.esfera);
 						bol.transform.position = new Vector3 (bola.transform.position.x + 0.38f, bola.transform.position.y, bola.transform.position.z);
-						BallSr bolillalancer = bol.gameObject.GetComponent<BallSr> ();
-						Rigidbody rb = bol.gameObject.GetComponent<Rigidbody> ();
+						BallSr bolillalancer = bol.GetComponent<BallSr> ();
+						Rigidbody rb = bol.GetComponent<Rigidbody> ();
 						bolillalancer.ballinplay = true;
 						rb.isKinematic = false;
 						bolillalancer.chios ();
 						bol.GetComponent<TrailRenderer> ().widthMultiplier = 0;
 
-						Rigidbody rbb = bola.GetComponent<Rigidbody> ();
+						Rigidbody rbbola = bola.GetComponent<Rigidbody> ();
 
 						// Direction blends the spawn offset with the old ball's heading. z is
 						// dropped and the result rescaled to ballInitialVeloc. A zero sum
 						// normalizes to zero and leaves the ball still.
-						Vector3 velocidaddd = (bol.transform.position.normalized - bola.transform.position.normalized + rbb.velocity.normalized) / 2;
+						Vector3 velocidadderecha = (bol.transform.position.normalized - bola.transform.position.normalized + rbbola.velocity.normalized) / 2;
 
-						velocidaddd = new Vector3 (velocidaddd.x,velocidaddd.y,0);
-						velocidaddd = velocidaddd.normalized;
-						rb.velocity = velocidaddd * bolillalancer.ballInitialVeloc;
+						velocidadderecha = new Vector3 (velocidadderecha.x,velocidadderecha.y,0);
+						velocidadderecha = velocidadderecha.normalized;
+						rb.velocity = velocidadderecha * bolillalancer.ballInitialVeloc;
 
 						// Objects tagged "botonlanzar" and "slidereal" must exist, or GetComponent
 						// is called on null.
@@ -335,47 +325,41 @@ public class Paddle : MonoBehaviour
 						bolillalancer.slide = GameObject.FindGameObjectWithTag ("slidereal").GetComponent<UnityEngine.UI.Slider> ();
 
 
-						GameObject pelota = null;
-						pelota = LevelManager.Instance.esfera;
-						pelota = Instantiate (pelota);
+						GameObject pelota = Instantiate (LevelManager.Instance.esfera);
 						pelota.transform.position = new Vector3 (bola.transform.position.x - 0.38f, bola.transform.position.y, bola.transform.position.z);
-						BallSr bolilla = pelota.gameObject.GetComponent<BallSr> ();
-						Rigidbody rg = pelota.gameObject.GetComponent<Rigidbody> ();
+						BallSr bolilla = pelota.GetComponent<BallSr> ();
+						Rigidbody rg = pelota.GetComponent<Rigidbody> ();
 						bolilla.ballinplay = true;
 						rg.isKinematic = false;
 						bolilla.chios ();
 						pelota.GetComponent<TrailRenderer> ().widthMultiplier = 0;
-						Vector3 velocidadddy = (pelota.transform.position.normalized - bola.transform.position.normalized + rbb.velocity.normalized) / 2;
+						Vector3 velocidadizquierda = (pelota.transform.position.normalized - bola.transform.position.normalized + rbbola.velocity.normalized) / 2;
 
 						// This ball's vertical part is flipped and halved, which tilts it more
 						// sideways than the first.
-						velocidadddy = new Vector3 (velocidadddy.x, -velocidadddy.y / 2, 0);
-						velocidadddy = velocidadddy.normalized;
-						rg.velocity = velocidadddy * bolilla.ballInitialVeloc;
+						velocidadizquierda = new Vector3 (velocidadizquierda.x, -velocidadizquierda.y / 2, 0);
+						velocidadizquierda = velocidadizquierda.normalized;
+						rg.velocity = velocidadizquierda * bolilla.ballInitialVeloc;
 
 						bolilla.boton = GameObject.FindGameObjectWithTag ("botonlanzar").GetComponent<UnityEngine.UI.Button>();
 						bolilla.slide = GameObject.FindGameObjectWithTag ("slidereal").GetComponent<UnityEngine.UI.Slider> ();
-						GameObject esfuck = null;
+						GameObject abajo = Instantiate (LevelManager.Instance.esfera);
+						abajo.transform.position = new Vector3 (bola.transform.position.x, bola.transform.position.y - 0.38f, bola.transform.position.z);
+						BallSr bolillaabajo = abajo.GetComponent<BallSr> ();
+						Rigidbody rbabajo = abajo.GetComponent<Rigidbody> ();
+						bolillaabajo.ballinplay = true;
+						rbabajo.isKinematic = false;
+						bolillaabajo.chios ();
+						abajo.GetComponent<TrailRenderer> ().widthMultiplier = 0;
 
+						Vector3 velocidadabajo = (abajo.transform.position.normalized - bola.transform.position.normalized + rbbola.velocity.normalized) / 2;
 
-						esfuck = LevelManager.Instance.esfera;
-						esfuck = Instantiate (esfuck);
-						esfuck.transform.position = new Vector3 (bola.transform.position.x, bola.transform.position.y - 0.38f, bola.transform.position.z);
-						BallSr bollllaaaa = esfuck.gameObject.GetComponent<BallSr> ();
-						Rigidbody rbbb = esfuck.gameObject.GetComponent<Rigidbody> ();
-						bollllaaaa.ballinplay = true;
-						rbbb.isKinematic = false;
-						bollllaaaa.chios ();
-						esfuck.GetComponent<TrailRenderer> ().widthMultiplier = 0;
+						velocidadabajo = new Vector3 (velocidadabajo.x, -velocidadabajo.y, 0);
+						velocidadabajo = velocidadabajo.normalized;
+						rbabajo.velocity = velocidadabajo * bolillaabajo.ballInitialVeloc;
 
-						Vector3 velocidaddadwa = (esfuck.transform.position.normalized - bola.transform.position.normalized + rbb.velocity.normalized) / 2;
-
-						velocidaddadwa = new Vector3 (velocidaddadwa.x, -velocidaddadwa.y, 0);
-						velocidaddadwa = velocidaddadwa.normalized;
-						rbbb.velocity = velocidaddadwa * bollllaaaa.ballInitialVeloc;
-
-						bollllaaaa.boton = GameObject.FindGameObjectWithTag ("botonlanzar").GetComponent<UnityEngine.UI.Button>();
-						bollllaaaa.slide = GameObject.FindGameObjectWithTag ("slidereal").GetComponent<UnityEngine.UI.Slider> ();
+						bolillaabajo.boton = GameObject.FindGameObjectWithTag ("botonlanzar").GetComponent<UnityEngine.UI.Button>();
+						bolillaabajo.slide = GameObject.FindGameObjectWithTag ("slidereal").GetComponent<UnityEngine.UI.Slider> ();
 						Destroy (bola);
 
 					}
@@ -421,45 +405,40 @@ public class Paddle : MonoBehaviour
 
 					foreach (GameObject bola in bolillas) {
 
-						GameObject bol = null;
-
-						bol = LevelManager.Instance.esfera;
-						bol = Instantiate (bol);
+						GameObject bol = Instantiate (LevelManager.Instance.esfera);
 						bol.transform.position = new Vector3 (bola.transform.position.x + 0.38f, bola.transform.position.y, bola.transform.position.z);
-						BallSr bolillalancer = bol.gameObject.GetComponent<BallSr> ();
-						Rigidbody rb = bol.gameObject.GetComponent<Rigidbody> ();
+						BallSr bolillalancer = bol.GetComponent<BallSr> ();
+						Rigidbody rb = bol.GetComponent<Rigidbody> ();
 						bolillalancer.ballinplay = true;
 						rb.isKinematic = false;
 						bolillalancer.chios ();
 						bol.GetComponent<TrailRenderer> ().widthMultiplier = 0;
 
-						Rigidbody rbb = bola.GetComponent<Rigidbody> ();
+						Rigidbody rbbola = bola.GetComponent<Rigidbody> ();
 
-						Vector3 velocidaddd = (bol.transform.position.normalized - bola.transform.position.normalized + rbb.velocity.normalized) / 2;
+						Vector3 velocidadderecha = (bol.transform.position.normalized - bola.transform.position.normalized + rbbola.velocity.normalized) / 2;
 
-						velocidaddd = new Vector3 (velocidaddd.x,velocidaddd.y,0);
-						velocidaddd = velocidaddd.normalized;
-						rb.velocity = velocidaddd * bolillalancer.ballInitialVeloc;
+						velocidadderecha = new Vector3 (velocidadderecha.x,velocidadderecha.y,0);
+						velocidadderecha = velocidadderecha.normalized;
+						rb.velocity = velocidadderecha * bolillalancer.ballInitialVeloc;
 
 						bolillalancer.boton = GameObject.FindGameObjectWithTag ("botonlanzar").GetComponent<UnityEngine.UI.Button>();
 						bolillalancer.slide = GameObject.FindGameObjectWithTag ("slidereal").GetComponent<UnityEngine.UI.Slider> ();
 
 
-						GameObject pelota = null;
-						pelota = LevelManager.Instance.esfera;
-						pelota = Instantiate (pelota);
+						GameObject pelota = Instantiate (LevelManager.Instance.esfera);
 						pelota.transform.position = new Vector3 (bola.transform.position.x - 0.38f, bola.transform.position.y, bola.transform.position.z);
-						BallSr bolilla = pelota.gameObject.GetComponent<BallSr> ();
-						Rigidbody rg = pelota.gameObject.GetComponent<Rigidbody> ();
+						BallSr bolilla = pelota.GetComponent<BallSr> ();
+						Rigidbody rg = pelota.GetComponent<Rigidbody> ();
 						bolilla.ballinplay = true;
 						rg.isKinematic = false;
 						bolilla.chios ();
 						pelota.GetComponent<TrailRenderer> ().widthMultiplier = 0;
-						Vector3 velocidadddy = (pelota.transform.position.normalized - bola.transform.position.normalized + rbb.velocity.normalized) / 2;
+						Vector3 velocidadizquierda = (pelota.transform.position.normalized - bola.transform.position.normalized + rbbola.velocity.normalized) / 2;
 
-						velocidadddy = new Vector3 (velocidadddy.x, -velocidadddy.y / 2, 0);
-						velocidadddy = velocidadddy.normalized;
-						rg.velocity = velocidadddy * bolilla.ballInitialVeloc;
+						velocidadizquierda = new Vector3 (velocidadizquierda.x, -velocidadizquierda.y / 2, 0);
+						velocidadizquierda = velocidadizquierda.normalized;
+						rg.velocity = velocidadizquierda * bolilla.ballInitialVeloc;
 
 						bolilla.boton = GameObject.FindGameObjectWithTag ("botonlanzar").GetComponent<UnityEngine.UI.Button>();
 						bolilla.slide = GameObject.FindGameObjectWithTag ("slidereal").GetComponent<UnityEngine.UI.Slider> ();
@@ -485,7 +464,7 @@ public class Paddle : MonoBehaviour
 
 		maxmov = auxmax;
 
-		gameObject.transform.localScale = new Vector3 (scala.x,scala.y,scala.z);
+		gameObject.transform.localScale = scala;
 
 		GameObject[] bolillas = GameObject.FindGameObjectsWithTag ("Bola");
 
@@ -513,7 +492,7 @@ public class Paddle : MonoBehaviour
 
 		maxmov = auxmax;
 
-		gameObject.transform.localScale = new Vector3 (scala.x,scala.y,scala.z);
+		gameObject.transform.localScale = scala;
 
 		GameObject[] bolillas = GameObject.FindGameObjectsWithTag ("Bola");
 
@@ -561,13 +540,13 @@ public class Paddle : MonoBehaviour
 
 		foreach (GameObject bola in bolillas) {
 
-			Transform jiji = bola.transform.GetChild (0);
+			Transform cometa = bola.transform.GetChild (0);
 
-			jiji.gameObject.SetActive (false);
+			cometa.gameObject.SetActive (false);
 
-			Material tamae1 = bola.GetComponent<Renderer> ().material;
+			Material materialbola = bola.GetComponent<Renderer> ().material;
 
-			tamae1.SetColor ("_Color", Color.white);
+			materialbola.SetColor ("_Color", Color.white);
 
 
 		}
