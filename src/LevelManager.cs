@@ -260,18 +260,17 @@ public class LevelManager : MonoBehaviour
 	/// </summary>
 	public void Cambiarfondo(){
 
-		Material actualcuce=materialdelfondo.material;
-		int cuaqueronormas=UnityEngine.Random.Range(0,fondos.Length);
-		if(cuaqueronormas==8&&Instance.baselocal.cod!=2309)
+		int indicefondo=UnityEngine.Random.Range(0,fondos.Length);
+		if(indicefondo==8&&Instance.baselocal.cod!=2309)
 		{
-			cuaqueronormas=UnityEngine.Random.Range(0,2);
+			indicefondo=UnityEngine.Random.Range(0,2);
 		}
 		// The offset 19 maps background 2 to desbols[21] and background 7 to desbols[26].
-		if(cuaqueronormas>1&&cuaqueronormas<8&&Instance.baselocal.desbols[19+cuaqueronormas]!=1)
+		if(indicefondo>1&&indicefondo<8&&Instance.baselocal.desbols[19+indicefondo]!=1)
 		{
-			cuaqueronormas=UnityEngine.Random.Range(0,2);
+			indicefondo=UnityEngine.Random.Range(0,2);
 		}
-		materialdelfondo.material=fondos[cuaqueronormas];
+		materialdelfondo.material=fondos[indicefondo];
 
 	}
 
@@ -555,10 +554,10 @@ public class LevelManager : MonoBehaviour
 			ocultarplayysli();
 			CreateLevel createlevelganar =GetComponent<CreateLevel>();
 			createlevelganar.destruir();
-			Paddle  playeluni=player.GetComponent<Paddle>();
-			playeluni.eliminaraumento();
-			playeluni.eliminarayuda();
-			playeluni.eliminarpequeño();
+			Paddle playerlogic=player.GetComponent<Paddle>();
+			playerlogic.eliminaraumento();
+			playerlogic.eliminarayuda();
+			playerlogic.eliminarpequeño();
 			baladerecha.cancelar();
 			balaizquierda.cancelar();
 			eliminarbalas();
@@ -597,10 +596,10 @@ public class LevelManager : MonoBehaviour
 			estadocolor=false;
 			createlevelperder.destruir();
 			ocultarplayysli();
-			Paddle playeluni=player.GetComponent<Paddle>();
-			playeluni.eliminaraumento();
-			playeluni.eliminarayuda();
-			playeluni.eliminarpequeño();
+			Paddle playerlogic=player.GetComponent<Paddle>();
+			playerlogic.eliminaraumento();
+			playerlogic.eliminarayuda();
+			playerlogic.eliminarpequeño();
 			baladerecha.cancelar();
 			balaizquierda.cancelar();
 			eliminarbalas();
@@ -629,8 +628,7 @@ public class LevelManager : MonoBehaviour
 			eliminarbalas();
 
 			buttonlanzar.SetActive(true);
-			Paddle pla=player.GetComponent<Paddle>();
-			pla.crearpelota();
+			playerlogic.crearpelota();
 			Button btnlatz=buttonlanzar.GetComponent<Button>();
 			btnlatz.interactable=true;
 
@@ -649,10 +647,10 @@ public class LevelManager : MonoBehaviour
 			estadosuperv=false;
 			createlevelperder.destruir();
 			ocultarplayysli();
-			Paddle playeluni=player.GetComponent<Paddle>();
-			playeluni.eliminaraumento();
-			playeluni.eliminarayuda();
-			playeluni.eliminarpequeño();
+			Paddle playerlogic=player.GetComponent<Paddle>();
+			playerlogic.eliminaraumento();
+			playerlogic.eliminarayuda();
+			playerlogic.eliminarpequeño();
 			baladerecha.cancelar();
 			balaizquierda.cancelar();
 			eliminarbalas();
@@ -722,10 +720,10 @@ public class LevelManager : MonoBehaviour
 			ocultarplayysli();
 			CreateLevel createlevelganar =GetComponent<CreateLevel>();
 			createlevelganar.destruir();
-			Paddle  playeluni=player.GetComponent<Paddle>();
-			playeluni.eliminaraumento();
-			playeluni.eliminarayuda();
-			playeluni.eliminarpequeño();
+			Paddle playerlogic=player.GetComponent<Paddle>();
+			playerlogic.eliminaraumento();
+			playerlogic.eliminarayuda();
+			playerlogic.eliminarpequeño();
 			baladerecha.cancelar();
 			balaizquierda.cancelar();
 			eliminarbalas();
@@ -757,17 +755,17 @@ public class LevelManager : MonoBehaviour
 	/// acting on the empty board. timeScale is reset to undo a pause.
 	/// </summary>
 	public void Amenu(){
-		CreateLevel createlevelganar =GetComponent<CreateLevel>();
+		CreateLevel crearniveles=GetComponent<CreateLevel>();
 		estadojuego=false;
 		estadosuperv=false;
 		estadocolor=false;
 		eliminarpelotas();
-		createlevelganar.destruir();
+		crearniveles.destruir();
 		ocultarplayysli();
-		Paddle  playeluni=player.GetComponent<Paddle>();
-		playeluni.eliminaraumento();
-		playeluni.eliminarayuda();
-		playeluni.eliminarpequeño();
+		Paddle playerlogic=player.GetComponent<Paddle>();
+		playerlogic.eliminaraumento();
+		playerlogic.eliminarayuda();
+		playerlogic.eliminarpequeño();
 		baladerecha.cancelar();
 		balaizquierda.cancelar();
 		eliminarbalas();
@@ -804,8 +802,8 @@ public class LevelManager : MonoBehaviour
 		Social.localUser.Authenticate((bool success) =>{ReafirmarRanking( success);});
 	}
 
-	public void ReafirmarRanking(bool yil){
-		if(yil)
+	public void ReafirmarRanking(bool autenticado){
+		if(autenticado)
 		{
 			Social.ShowLeaderboardUI();
 		}
@@ -817,8 +815,8 @@ public class LevelManager : MonoBehaviour
 		Social.localUser.Authenticate((bool success) =>{ReafirmarObj( success);});
 	}
 
-	public void ReafirmarObj(bool yil){
-		if(yil)
+	public void ReafirmarObj(bool autenticado){
+		if(autenticado)
 		{
 			Social.ShowAchievementsUI();
 		}
@@ -851,7 +849,6 @@ public class LevelManager : MonoBehaviour
 	/// </summary>
 	public Piece Getpiece (int PieceType,int Temporada){
 		
-		Piece _Piece;
 		GameObject Go=null;
 		if(Temporada==1)
 		{
@@ -875,8 +872,7 @@ public class LevelManager : MonoBehaviour
 		}
 		Go=Instantiate(Go);
 
-		_Piece=Go.GetComponent<Piece>();
-		return _Piece;
+		return Go.GetComponent<Piece>();
 	}
 
 
@@ -885,7 +881,6 @@ public class LevelManager : MonoBehaviour
 	/// </summary>
 	public Piece Getpiececolor(int PieceType,int Temporada){
 		
-		Piece _Piece;
 		GameObject Go=null;
 		if(Temporada==1)
 		{
@@ -900,17 +895,13 @@ public class LevelManager : MonoBehaviour
 		
 		Go=Instantiate(Go);
 
-		_Piece=Go.GetComponent<Piece>();
-		return _Piece;
+		return Go.GetComponent<Piece>();
 	}
 
 
 	public GameObject getbola()
 	{
-		GameObject ga=null;
-		ga = esfera;
-		ga = Instantiate(ga);
-		return ga;
+		return Instantiate(esfera);
 	}
 
 	public void eliminarpelotas(){
@@ -1303,19 +1294,17 @@ public class LevelManager : MonoBehaviour
 			else if(Instance.baselocal.cod==2309)
 			{
 				//puede que pase a un nivel mon que no ha desbloqueado pero el nivel se ve con el badge en 1
-				int lenght = nivelesvip.Length;
-				// The length read is replaced at once. The roll only picks between two groups of
-				// vip levels.
-				lenght=UnityEngine.Random.Range(0,2);
+				// The roll only picks between two groups of vip levels.
+				int grupo=UnityEngine.Random.Range(0,2);
 				int numerodenivel=0;
 
-				if(lenght==0)
+				if(grupo==0)
 				{
 					int piece = UnityEngine.Random.Range(0,40);
 					crearniveles.LecturaExcel=Instance.vip[piece];
 					numerodenivel=(piece+1);
 				}
-				else if(lenght==1)
+				else if(grupo==1)
 				{
 					int piece = UnityEngine.Random.Range(0,35);
 					crearniveles.LecturaExcel=Instance.vip2[piece];
@@ -1335,13 +1324,12 @@ public class LevelManager : MonoBehaviour
 			}
 			else if(Instance.baselocal.desbols[18]==1)
 			{
-				int lenght = pack1.Length;
-				lenght = UnityEngine.Random.Range(0,lenght);
-				crearniveles.LecturaExcel=Instance.pack1[lenght];
+				int indice = UnityEngine.Random.Range(0,pack1.Length);
+				crearniveles.LecturaExcel=Instance.pack1[indice];
 				// The label is 1-based while the array index is 0-based.
-				lenght++;
-				nivelimagen.text=lenght.ToString();
-				textonivel.text=lenght.ToString();
+				indice++;
+				nivelimagen.text=indice.ToString();
+				textonivel.text=indice.ToString();
 				tip.sprite=imagenintro[2];
 			}
 		}
@@ -1354,13 +1342,12 @@ public class LevelManager : MonoBehaviour
 			}
 			else if(Instance.baselocal.desbols[19]==1)
 			{
-				int lenght = pack2.Length;
-				lenght = UnityEngine.Random.Range(0,lenght);
-				crearniveles.LecturaExcel=Instance.pack2[lenght];
-				lenght++;
+				int indice = UnityEngine.Random.Range(0,pack2.Length);
+				crearniveles.LecturaExcel=Instance.pack2[indice];
+				indice++;
 
-				nivelimagen.text=lenght.ToString();
-				textonivel.text=lenght.ToString();
+				nivelimagen.text=indice.ToString();
+				textonivel.text=indice.ToString();
 				tip.sprite=imagenintro[3];
 			}
 		}
@@ -1374,12 +1361,11 @@ public class LevelManager : MonoBehaviour
 			}
 			else if(Instance.baselocal.desbols[20]==1)
 			{
-				int lenght = pack3.Length;
-				lenght = UnityEngine.Random.Range(0,lenght);
-				crearniveles.LecturaExcel=Instance.pack3[lenght];
-				lenght++;
-				nivelimagen.text=lenght.ToString();
-				textonivel.text=lenght.ToString();
+				int indice = UnityEngine.Random.Range(0,pack3.Length);
+				crearniveles.LecturaExcel=Instance.pack3[indice];
+				indice++;
+				nivelimagen.text=indice.ToString();
+				textonivel.text=indice.ToString();
 				tip.sprite=imagenintro[4];
 			}
 		}
@@ -1432,11 +1418,10 @@ public class LevelManager : MonoBehaviour
 			// Range with ints excludes the upper bound, so the index always falls inside
 			// monsturos.
 			int eleganzar = UnityEngine.Random.Range(0,monsturos.Length);//generador mayoria de veces solo es el rango de los hijos +1 pq tienen
-			GameObject ba=balamons;
-			ba = Instantiate(ba);
+			GameObject bala = Instantiate(balamons);
 			// TransformPoint of the origin is the chosen monster's world position, so the bullet
 			// spawns on it.
-			ba.gameObject.transform.position=monsturos[eleganzar].gameObject.transform.TransformPoint(Vector3.zero);
+			bala.transform.position=monsturos[eleganzar].gameObject.transform.TransformPoint(Vector3.zero);
 
 
 			
