@@ -32,8 +32,8 @@ public class Botones : MonoBehaviour
 
 
 
-		UnityEngine.UI.Button[] b;
-		b = GetComponentsInChildren<UnityEngine.UI.Button> ();
+		Button[] b;
+		b = GetComponentsInChildren<Button> ();
 		for (int i = 0; i < b.Length; i++  ) {
            
 
@@ -74,13 +74,13 @@ public class Botones : MonoBehaviour
 
 
 	/// <summary>
-	/// Stores the choice and moves the marker to the button whose name equals til.
+	/// Stores the choice and moves the marker to the button whose name equals bola.
 	/// </summary>
-	public void ElegirBola(int til){
+	public void ElegirBola(int bola){
 	
-		LevelManager.Instance.baselocal.bol = til;
-		UnityEngine.UI.Button[] b;
-		b = GetComponentsInChildren<UnityEngine.UI.Button> ();
+		LevelManager.Instance.baselocal.bol = bola;
+		Button[] b;
+		b = GetComponentsInChildren<Button> ();
 		for (int i = 0; i < b.Length; i++) {
 		
 			b [i].transform.GetChild (0).gameObject.SetActive (false);

@@ -19,9 +19,9 @@ public class Confirmarc : MonoBehaviour {
 
 	public GameObject denegarcomprar;
 
-	public void cambiarimagen(int ulu){
+	public void cambiarimagen(int indice){
 		
-		this.fuente.sprite = imagenes[ulu];
+		this.fuente.sprite = imagenes[indice];
 	}
 	// Use this for initialization
 	void Start () {
@@ -33,16 +33,16 @@ public class Confirmarc : MonoBehaviour {
 		
 	}
 
-	public void DarVar(int yo){
+	public void DarVar(int nuevavariable){
 	
-		variable = yo;
+		variable = nuevavariable;
 	}
-	public void DarPre(int uo){
+	public void DarPre(int nuevoprecio){
 
-		precio = uo;
+		precio = nuevoprecio;
 	}
-	public void DarPan(int yu){
-		panel = yu;
+	public void DarPan(int nuevopanel){
+		panel = nuevopanel;
 	}
 
 

@@ -28,11 +28,11 @@ public class panelkun : MonoBehaviour {
 
 			im [i].GetComponentInChildren<Text> ().color = new Color (255, 255, 0, 255);
 
-			im [i].GetComponentInChildren<Text> ().text = im [i].gameObject.gameObject.name;
+			im [i].GetComponentInChildren<Text> ().text = im [i].gameObject.name;
 
 			int numero;
 
-			if (int.TryParse(im [i].gameObject.gameObject.name,out numero)) {
+			if (int.TryParse(im [i].gameObject.name,out numero)) {
 
 				if(numero < nivelmax){
 
