@@ -93,7 +93,7 @@ public class Paddle : MonoBehaviour
 	/// </summary>
 	public void crearpelota(){
 		
-		GameObject pelota = Instantiate (LevelManager.Instance.esfera);
+		GameObject pelota = LevelManager.Instance.getbola ();
 		pelota.transform.SetParent (transform,true);
 		pelota.transform.localPosition = new Vector3 (0, 1.2f, 0);
 
@@ -299,7 +299,7 @@ public class Paddle : MonoBehaviour
 					foreach (GameObject bola in bolillas) {
 					
 						
-						GameObject bol = Instantiate (LevelManager.Instance.esfera);
+						GameObject bol = LevelManager.Instance.getbola ();
 						bol.transform.position = new Vector3 (bola.transform.position.x + 0.38f, bola.transform.position.y, bola.transform.position.z);
 						BallSr bolillalancer = bol.GetComponent<BallSr> ();
 						Rigidbody rb = bol.GetComponent<Rigidbody> ();
@@ -325,7 +325,7 @@ public class Paddle : MonoBehaviour
 						bolillalancer.slide = GameObject.FindGameObjectWithTag ("slidereal").GetComponent<UnityEngine.UI.Slider> ();
 
 
-						GameObject pelota = Instantiate (LevelManager.Instance.esfera);
+						GameObject pelota = LevelManager.Instance.getbola ();
 						pelota.transform.position = new Vector3 (bola.transform.position.x - 0.38f, bola.transform.position.y, bola.transform.position.z);
 						BallSr bolilla = pelota.GetComponent<BallSr> ();
 						Rigidbody rg = pelota.GetComponent<Rigidbody> ();
@@ -343,7 +343,7 @@ public class Paddle : MonoBehaviour
 
 						bolilla.boton = GameObject.FindGameObjectWithTag ("botonlanzar").GetComponent<UnityEngine.UI.Button>();
 						bolilla.slide = GameObject.FindGameObjectWithTag ("slidereal").GetComponent<UnityEngine.UI.Slider> ();
-						GameObject abajo = Instantiate (LevelManager.Instance.esfera);
+						GameObject abajo = LevelManager.Instance.getbola ();
 						abajo.transform.position = new Vector3 (bola.transform.position.x, bola.transform.position.y - 0.38f, bola.transform.position.z);
 						BallSr bolillaabajo = abajo.GetComponent<BallSr> ();
 						Rigidbody rbabajo = abajo.GetComponent<Rigidbody> ();
@@ -405,7 +405,7 @@ public class Paddle : MonoBehaviour
 
 					foreach (GameObject bola in bolillas) {
 
-						GameObject bol = Instantiate (LevelManager.Instance.esfera);
+						GameObject bol = LevelManager.Instance.getbola ();
 						bol.transform.position = new Vector3 (bola.transform.position.x + 0.38f, bola.transform.position.y, bola.transform.position.z);
 						BallSr bolillalancer = bol.GetComponent<BallSr> ();
 						Rigidbody rb = bol.GetComponent<Rigidbody> ();
@@ -426,7 +426,7 @@ public class Paddle : MonoBehaviour
 						bolillalancer.slide = GameObject.FindGameObjectWithTag ("slidereal").GetComponent<UnityEngine.UI.Slider> ();
 
 
-						GameObject pelota = Instantiate (LevelManager.Instance.esfera);
+						GameObject pelota = LevelManager.Instance.getbola ();
 						pelota.transform.position = new Vector3 (bola.transform.position.x - 0.38f, bola.transform.position.y, bola.transform.position.z);
 						BallSr bolilla = pelota.GetComponent<BallSr> ();
 						Rigidbody rg = pelota.GetComponent<Rigidbody> ();
